@@ -194,7 +194,7 @@ namespace BelteTor {
                     param = new ProfileButtonParam(0x0E, (byte)(FUNCTION_ID.GAME_MODE), param_byte);
                     break;
                 case 6:
-                    if (fnLayer) {
+                    if (!fnLayer) {
                         param = new ProfileButtonParam(0x20, (byte)FUNCTION_ID.FN_SWITCH, param_byte);
                     } else {
                         param = new ProfileButtonParam(0x20, (byte)FUNCTION_ID.DISABLE, param_byte);

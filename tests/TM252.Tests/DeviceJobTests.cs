@@ -69,6 +69,8 @@ namespace BelteTor.Tests {
             Assert.Equal(0x0A, fn.keyId);
             Assert.Equal((byte)FUNCTION_ID.MOUSE_RIGHT, fn.functionId);
             Assert.Equal(new byte[] { 1, 0, 0x10, 0, 0 }, fn.param);
+            Assert.Equal((byte)FUNCTION_ID.FN_SWITCH, profile.GetDefaultKeyButtonParam(6, false).functionId);
+            Assert.Equal((byte)FUNCTION_ID.DISABLE, profile.GetDefaultKeyButtonParam(6, true).functionId);
             Assert.Null(profile.GetDefaultKeyButtonParam(11, false));
         }
 
