@@ -326,12 +326,12 @@ namespace BelteTor
                     param.functionId = 1;
                     param.param[0] = 4;
                     break;
-                case BUTTON_ID.BUTTON_DPI_SWITCH:
+                case BUTTON_ID.BUTTON_DPI_INC:
                     param.functionId = 6;
                     param.param[0] = 8;
                     param.param[1] = 7;
                     break;
-                case BUTTON_ID.BUTTON_DPI_INC:
+                case BUTTON_ID.BUTTON_DPI_SWITCH:
                     param.functionId = 8;
                     param.param[0] = 1;
                     param.param[1] = 148;

@@ -94,6 +94,13 @@ namespace BelteTor.Tests {
             Assert.Equal((byte)FUNCTION_ID.MOUSE_RIGHT, layer1.functionId);
             Assert.Equal(new byte[] { 0xFF, 0, 16, 0, 0 }, layer1.param);
 
+            KeyButtonParam dpiSwitch = device.GetKeyDefaultFunction((int)BUTTON_ID.BUTTON_DPI_SWITCH, 0);
+            Assert.Equal((byte)FUNCTION_ID.DPI_LOOP, dpiSwitch.functionId);
+            Assert.Equal(new byte[] { 0x01, 0x94, 0, 0, 0 }, dpiSwitch.param);
+            KeyButtonParam dpiInc = device.GetKeyDefaultFunction((int)BUTTON_ID.BUTTON_DPI_INC, 0);
+            Assert.Equal((byte)FUNCTION_ID.MACRO, dpiInc.functionId);
+            Assert.Equal(new byte[] { 0x08, 0x07, 0, 0, 0 }, dpiInc.param);
+
             KeyButtonParam unknown = device.GetKeyDefaultFunction(0x30, 0);
             Assert.Equal(0x30, unknown.keyId);
             Assert.Equal(0, unknown.functionId);
