@@ -22,7 +22,7 @@ namespace BelteTor {
                     break;
                 case FUNCTION_ID.MOUSE_LEFT:
                     // Item 0 only when the stored first param byte equals the key id, as with the
-                    // factory keys 1-3 holding 1-3; keys 0x10/0x11 holding 4/5 get 2.
+                    // factory keys 1-3 holding 1-3; keys 0x10/0x11 holding 5/4 get 2.
                     if (KeyId == param[0]) {    //LButton
                         item = 0;
                     } else

@@ -57,13 +57,11 @@ namespace BelteTor {
                         buttonsParam.Add(new ProfileButtonParam(0x20, (byte)FUNCTION_ID.FN_SWITCH, param));
                         break;
                     case 7:
-                        // Normal layer: key 0x10 gets 0x4 and key 0x11 gets 0x5. The fn layer
-                        // below swaps them.
-                        param[0] = 0x4;
+                        param[0] = 0x5;
                         buttonsParam.Add(new ProfileButtonParam(0x10, (byte)(FUNCTION_ID.MOUSE_LEFT), param));
                         break;
                     case 8:
-                        param[0] = 0x5;
+                        param[0] = 0x4;
                         buttonsParam.Add(new ProfileButtonParam(0x11, (byte)(FUNCTION_ID.MOUSE_LEFT), param));
                         break;
                     case 9:  // DPI UP

@@ -18,8 +18,7 @@ namespace BelteTor {
         }
 
         /// <summary>
-        /// Matches TM252Profile.SetDefaultParam except at indexes 7/8 on the normal layer. Here
-        /// keys 0x10/0x11 get 0x5/0x4, the same as the fn layer.
+        /// Matches TM252Profile.SetDefaultParam.
         /// </summary>
         public override void SetDefaultParam() {
             KeyButtonCount = 11;

@@ -15,7 +15,10 @@ namespace BelteTor.Tests {
 
         [Fact]
         public void NewProfileGivesEachModelItsProfileWithFactoryButtonsAndDpi() {
-            Assert.IsType<TM252Profile>(new TM252().NewProfile(1, 0, "a", true));
+            TgDpiMouseProfile wired = NewProfile(new TM252());
+            Assert.IsType<TM252Profile>(wired);
+            // Keys 0x10/0x11 hold 5/4 on the normal layer, as on every other table.
+            Assert.Equal(new byte[] { 5, 4 }, wired.buttonsParam.Skip(7).Take(2).Select(b => b.param[0]));
             Assert.IsType<TM252Profile>(new TM252_2().NewProfile(1, 0, "a", true));
             Assert.IsType<TM252ProfileWL>(new TM252WL().NewProfile(1, 0, "a", true));
             TgDpiMouseProfile profile = NewProfile(new TM252WL2());
