@@ -42,8 +42,8 @@ namespace BelteTor
              new LIST_STRING_ID_PARAM((byte)15,(int)LANG_INDEX.Switch_Lighting),
              new LIST_STRING_ID_PARAM((byte)16,(int)LANG_INDEX.Virtual_Cursor_Left),
              new LIST_STRING_ID_PARAM((byte)17,(int)LANG_INDEX.Virtual_Cursor_Right),
-             new LIST_STRING_ID_PARAM((byte)16,(int)LANG_INDEX.Virtual_Cursor_Up),
-             new LIST_STRING_ID_PARAM((byte)17,(int)LANG_INDEX.Virtual_Cursor_Down),
+             new LIST_STRING_ID_PARAM((byte)18,(int)LANG_INDEX.Virtual_Cursor_Up),
+             new LIST_STRING_ID_PARAM((byte)19,(int)LANG_INDEX.Virtual_Cursor_Down),
         };
 
         /// <summary>
@@ -85,8 +85,8 @@ namespace BelteTor
              new LIST_STRING_ID_PARAM((byte)15,(int)LANG_INDEX.Switch_Lighting),
              new LIST_STRING_ID_PARAM((byte)16,(int)LANG_INDEX.Virtual_Cursor_Left),
              new LIST_STRING_ID_PARAM((byte)17,(int)LANG_INDEX.Virtual_Cursor_Right),
-             new LIST_STRING_ID_PARAM((byte)16,(int)LANG_INDEX.Virtual_Cursor_Up),
-             new LIST_STRING_ID_PARAM((byte)17,(int)LANG_INDEX.Virtual_Cursor_Down),
+             new LIST_STRING_ID_PARAM((byte)18,(int)LANG_INDEX.Virtual_Cursor_Up),
+             new LIST_STRING_ID_PARAM((byte)19,(int)LANG_INDEX.Virtual_Cursor_Down),
             };
             profileDefalut = new TM252Profile();
             // The pack URI loads the image from the TM252 assembly's Images folder, so the file
@@ -121,8 +121,8 @@ namespace BelteTor
              new LIST_STRING_ID_PARAM((byte)15,(int)LANG_INDEX.Switch_Lighting),
              new LIST_STRING_ID_PARAM((byte)16,(int)LANG_INDEX.Virtual_Cursor_Left),
              new LIST_STRING_ID_PARAM((byte)17,(int)LANG_INDEX.Virtual_Cursor_Right),
-             new LIST_STRING_ID_PARAM((byte)16,(int)LANG_INDEX.Virtual_Cursor_Up),
-             new LIST_STRING_ID_PARAM((byte)17,(int)LANG_INDEX.Virtual_Cursor_Down),
+             new LIST_STRING_ID_PARAM((byte)18,(int)LANG_INDEX.Virtual_Cursor_Up),
+             new LIST_STRING_ID_PARAM((byte)19,(int)LANG_INDEX.Virtual_Cursor_Down),
             };
             profileDefalut = new TM252Profile();
             productImage = new BitmapImage(new Uri("pack://application:,,,/TM252;component/Images/TM252.png"));

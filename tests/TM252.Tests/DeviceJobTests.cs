@@ -117,6 +117,8 @@ namespace BelteTor.Tests {
             Assert.Equal((int)LANG_INDEX.Left_Button_Click, left.stringId);
             Assert.Equal(98, left.stringId);
             Assert.Equal((int)LANG_INDEX.Disable, list[0].stringId);
+            Assert.Equal((int)LANG_INDEX.Virtual_Cursor_Up, list.Single(e => e.param == 18).stringId);
+            Assert.Equal((int)LANG_INDEX.Virtual_Cursor_Down, list.Single(e => e.param == 19).stringId);
         }
 
         [Fact]
