@@ -62,10 +62,4 @@ namespace BelteTor {
         string DongleName { get; set; }
         string DonglePath { get; set; }
     }
-
-    /// <summary>
-    /// Binds the types of a stored profile when it is read back.
-    /// </summary>
-    public abstract class UBinder : SerializationBinder {
-    }
 }
