@@ -24,33 +24,33 @@ namespace BelteTor
         /// </summary>
         LIST_STRING_ID_PARAM[] _btn_lang_id_list =
         {
-             new LIST_STRING_ID_PARAM((byte)0,(int)LANG_INDEX.Disable),
-             new LIST_STRING_ID_PARAM((byte)1,(int)LANG_INDEX.Left_Button_Click),
-             new LIST_STRING_ID_PARAM((byte)2,(int)LANG_INDEX.Right_Button_Click),
-             new LIST_STRING_ID_PARAM((byte)3,(int)LANG_INDEX.Middle_Button_Click),
-             new LIST_STRING_ID_PARAM((byte)4,(int)LANG_INDEX.Backward_Button),
-             new LIST_STRING_ID_PARAM((byte)5,(int)LANG_INDEX.Forward_Button),
-             new LIST_STRING_ID_PARAM((byte)6,(int)LANG_INDEX.Backward_Button),
-             new LIST_STRING_ID_PARAM((byte)7,(int)LANG_INDEX.Forward_Button),
-             new LIST_STRING_ID_PARAM((byte)8,(int)LANG_INDEX.DPI_Stage_Down),
-             new LIST_STRING_ID_PARAM((byte)9,(int)LANG_INDEX.DPI_Stage_Up),
-             new LIST_STRING_ID_PARAM((byte)10,(int)LANG_INDEX.Scroll_Up),
-             new LIST_STRING_ID_PARAM((byte)11,(int)LANG_INDEX.Scroll_Down),
-             new LIST_STRING_ID_PARAM((byte)12,(int)LANG_INDEX.Scroll_Left),
-             new LIST_STRING_ID_PARAM((byte)13,(int)LANG_INDEX.Scroll_Right),
-             new LIST_STRING_ID_PARAM((byte)14,(int)LANG_INDEX.Sniper),
-             new LIST_STRING_ID_PARAM((byte)15,(int)LANG_INDEX.Switch_Lighting),
-             new LIST_STRING_ID_PARAM((byte)16,(int)LANG_INDEX.Virtual_Cursor_Left),
-             new LIST_STRING_ID_PARAM((byte)17,(int)LANG_INDEX.Virtual_Cursor_Right),
-             new LIST_STRING_ID_PARAM((byte)18,(int)LANG_INDEX.Virtual_Cursor_Up),
-             new LIST_STRING_ID_PARAM((byte)19,(int)LANG_INDEX.Virtual_Cursor_Down),
+             new LIST_STRING_ID_PARAM(0,(int)LANG_INDEX.Disable),
+             new LIST_STRING_ID_PARAM(1,(int)LANG_INDEX.Left_Button_Click),
+             new LIST_STRING_ID_PARAM(2,(int)LANG_INDEX.Right_Button_Click),
+             new LIST_STRING_ID_PARAM(3,(int)LANG_INDEX.Middle_Button_Click),
+             new LIST_STRING_ID_PARAM(4,(int)LANG_INDEX.Backward_Button),
+             new LIST_STRING_ID_PARAM(5,(int)LANG_INDEX.Forward_Button),
+             new LIST_STRING_ID_PARAM(6,(int)LANG_INDEX.Backward_Button),
+             new LIST_STRING_ID_PARAM(7,(int)LANG_INDEX.Forward_Button),
+             new LIST_STRING_ID_PARAM(8,(int)LANG_INDEX.DPI_Stage_Down),
+             new LIST_STRING_ID_PARAM(9,(int)LANG_INDEX.DPI_Stage_Up),
+             new LIST_STRING_ID_PARAM(10,(int)LANG_INDEX.Scroll_Up),
+             new LIST_STRING_ID_PARAM(11,(int)LANG_INDEX.Scroll_Down),
+             new LIST_STRING_ID_PARAM(12,(int)LANG_INDEX.Scroll_Left),
+             new LIST_STRING_ID_PARAM(13,(int)LANG_INDEX.Scroll_Right),
+             new LIST_STRING_ID_PARAM(14,(int)LANG_INDEX.Sniper),
+             new LIST_STRING_ID_PARAM(15,(int)LANG_INDEX.Switch_Lighting),
+             new LIST_STRING_ID_PARAM(16,(int)LANG_INDEX.Virtual_Cursor_Left),
+             new LIST_STRING_ID_PARAM(17,(int)LANG_INDEX.Virtual_Cursor_Right),
+             new LIST_STRING_ID_PARAM(18,(int)LANG_INDEX.Virtual_Cursor_Up),
+             new LIST_STRING_ID_PARAM(19,(int)LANG_INDEX.Virtual_Cursor_Down),
         };
 
         /// <summary>
         /// Sets only the ids. Default profile, image and name keep whatever the base class gives
         /// them, as in the next constructor.
         /// </summary>
-        public TM252() : base((ushort)0x260D, (ushort)0xF113)
+        public TM252() : base(0x260D, 0xF113)
         {
         }
 
@@ -61,32 +61,32 @@ namespace BelteTor
         /// <summary>
         /// Only the constructors that take obj assign the default profile, image and name.
         /// </summary>
-        public TM252(object obj) : base((ushort)0x260D, (ushort)0xF113, obj)
+        public TM252(object obj) : base(0x260D, 0xF113, obj)
         {
             // Same entries as the field initializer and the other obj constructor. Keep all three
             // copies identical, or the list shown depends on which constructor was used.
             _btn_lang_id_list = new LIST_STRING_ID_PARAM[]
             {
-             new LIST_STRING_ID_PARAM((byte)0,(int)LANG_INDEX.Disable),
-             new LIST_STRING_ID_PARAM((byte)1,(int)LANG_INDEX.Left_Button_Click),
-             new LIST_STRING_ID_PARAM((byte)2,(int)LANG_INDEX.Right_Button_Click),
-             new LIST_STRING_ID_PARAM((byte)3,(int)LANG_INDEX.Middle_Button_Click),
-             new LIST_STRING_ID_PARAM((byte)4,(int)LANG_INDEX.Backward_Button),
-             new LIST_STRING_ID_PARAM((byte)5,(int)LANG_INDEX.Forward_Button),
-             new LIST_STRING_ID_PARAM((byte)6,(int)LANG_INDEX.Backward_Button),
-             new LIST_STRING_ID_PARAM((byte)7,(int)LANG_INDEX.Forward_Button),
-             new LIST_STRING_ID_PARAM((byte)8,(int)LANG_INDEX.DPI_Stage_Down),
-             new LIST_STRING_ID_PARAM((byte)9,(int)LANG_INDEX.DPI_Stage_Up),
-             new LIST_STRING_ID_PARAM((byte)10,(int)LANG_INDEX.Scroll_Up),
-             new LIST_STRING_ID_PARAM((byte)11,(int)LANG_INDEX.Scroll_Down),
-             new LIST_STRING_ID_PARAM((byte)12,(int)LANG_INDEX.Scroll_Left),
-             new LIST_STRING_ID_PARAM((byte)13,(int)LANG_INDEX.Scroll_Right),
-             new LIST_STRING_ID_PARAM((byte)14,(int)LANG_INDEX.Sniper),
-             new LIST_STRING_ID_PARAM((byte)15,(int)LANG_INDEX.Switch_Lighting),
-             new LIST_STRING_ID_PARAM((byte)16,(int)LANG_INDEX.Virtual_Cursor_Left),
-             new LIST_STRING_ID_PARAM((byte)17,(int)LANG_INDEX.Virtual_Cursor_Right),
-             new LIST_STRING_ID_PARAM((byte)18,(int)LANG_INDEX.Virtual_Cursor_Up),
-             new LIST_STRING_ID_PARAM((byte)19,(int)LANG_INDEX.Virtual_Cursor_Down),
+             new LIST_STRING_ID_PARAM(0,(int)LANG_INDEX.Disable),
+             new LIST_STRING_ID_PARAM(1,(int)LANG_INDEX.Left_Button_Click),
+             new LIST_STRING_ID_PARAM(2,(int)LANG_INDEX.Right_Button_Click),
+             new LIST_STRING_ID_PARAM(3,(int)LANG_INDEX.Middle_Button_Click),
+             new LIST_STRING_ID_PARAM(4,(int)LANG_INDEX.Backward_Button),
+             new LIST_STRING_ID_PARAM(5,(int)LANG_INDEX.Forward_Button),
+             new LIST_STRING_ID_PARAM(6,(int)LANG_INDEX.Backward_Button),
+             new LIST_STRING_ID_PARAM(7,(int)LANG_INDEX.Forward_Button),
+             new LIST_STRING_ID_PARAM(8,(int)LANG_INDEX.DPI_Stage_Down),
+             new LIST_STRING_ID_PARAM(9,(int)LANG_INDEX.DPI_Stage_Up),
+             new LIST_STRING_ID_PARAM(10,(int)LANG_INDEX.Scroll_Up),
+             new LIST_STRING_ID_PARAM(11,(int)LANG_INDEX.Scroll_Down),
+             new LIST_STRING_ID_PARAM(12,(int)LANG_INDEX.Scroll_Left),
+             new LIST_STRING_ID_PARAM(13,(int)LANG_INDEX.Scroll_Right),
+             new LIST_STRING_ID_PARAM(14,(int)LANG_INDEX.Sniper),
+             new LIST_STRING_ID_PARAM(15,(int)LANG_INDEX.Switch_Lighting),
+             new LIST_STRING_ID_PARAM(16,(int)LANG_INDEX.Virtual_Cursor_Left),
+             new LIST_STRING_ID_PARAM(17,(int)LANG_INDEX.Virtual_Cursor_Right),
+             new LIST_STRING_ID_PARAM(18,(int)LANG_INDEX.Virtual_Cursor_Up),
+             new LIST_STRING_ID_PARAM(19,(int)LANG_INDEX.Virtual_Cursor_Down),
             };
             profileDefalut = new TM252Profile();
             // The pack URI loads the image from the TM252 assembly's Images folder, so the file
@@ -103,26 +103,26 @@ namespace BelteTor
         {
             _btn_lang_id_list = new LIST_STRING_ID_PARAM[]
             {
-             new LIST_STRING_ID_PARAM((byte)0,(int)LANG_INDEX.Disable),
-             new LIST_STRING_ID_PARAM((byte)1,(int)LANG_INDEX.Left_Button_Click),
-             new LIST_STRING_ID_PARAM((byte)2,(int)LANG_INDEX.Right_Button_Click),
-             new LIST_STRING_ID_PARAM((byte)3,(int)LANG_INDEX.Middle_Button_Click),
-             new LIST_STRING_ID_PARAM((byte)4,(int)LANG_INDEX.Backward_Button),
-             new LIST_STRING_ID_PARAM((byte)5,(int)LANG_INDEX.Forward_Button),
-             new LIST_STRING_ID_PARAM((byte)6,(int)LANG_INDEX.Backward_Button),
-             new LIST_STRING_ID_PARAM((byte)7,(int)LANG_INDEX.Forward_Button),
-             new LIST_STRING_ID_PARAM((byte)8,(int)LANG_INDEX.DPI_Stage_Down),
-             new LIST_STRING_ID_PARAM((byte)9,(int)LANG_INDEX.DPI_Stage_Up),
-             new LIST_STRING_ID_PARAM((byte)10,(int)LANG_INDEX.Scroll_Up),
-             new LIST_STRING_ID_PARAM((byte)11,(int)LANG_INDEX.Scroll_Down),
-             new LIST_STRING_ID_PARAM((byte)12,(int)LANG_INDEX.Scroll_Left),
-             new LIST_STRING_ID_PARAM((byte)13,(int)LANG_INDEX.Scroll_Right),
-             new LIST_STRING_ID_PARAM((byte)14,(int)LANG_INDEX.Sniper),
-             new LIST_STRING_ID_PARAM((byte)15,(int)LANG_INDEX.Switch_Lighting),
-             new LIST_STRING_ID_PARAM((byte)16,(int)LANG_INDEX.Virtual_Cursor_Left),
-             new LIST_STRING_ID_PARAM((byte)17,(int)LANG_INDEX.Virtual_Cursor_Right),
-             new LIST_STRING_ID_PARAM((byte)18,(int)LANG_INDEX.Virtual_Cursor_Up),
-             new LIST_STRING_ID_PARAM((byte)19,(int)LANG_INDEX.Virtual_Cursor_Down),
+             new LIST_STRING_ID_PARAM(0,(int)LANG_INDEX.Disable),
+             new LIST_STRING_ID_PARAM(1,(int)LANG_INDEX.Left_Button_Click),
+             new LIST_STRING_ID_PARAM(2,(int)LANG_INDEX.Right_Button_Click),
+             new LIST_STRING_ID_PARAM(3,(int)LANG_INDEX.Middle_Button_Click),
+             new LIST_STRING_ID_PARAM(4,(int)LANG_INDEX.Backward_Button),
+             new LIST_STRING_ID_PARAM(5,(int)LANG_INDEX.Forward_Button),
+             new LIST_STRING_ID_PARAM(6,(int)LANG_INDEX.Backward_Button),
+             new LIST_STRING_ID_PARAM(7,(int)LANG_INDEX.Forward_Button),
+             new LIST_STRING_ID_PARAM(8,(int)LANG_INDEX.DPI_Stage_Down),
+             new LIST_STRING_ID_PARAM(9,(int)LANG_INDEX.DPI_Stage_Up),
+             new LIST_STRING_ID_PARAM(10,(int)LANG_INDEX.Scroll_Up),
+             new LIST_STRING_ID_PARAM(11,(int)LANG_INDEX.Scroll_Down),
+             new LIST_STRING_ID_PARAM(12,(int)LANG_INDEX.Scroll_Left),
+             new LIST_STRING_ID_PARAM(13,(int)LANG_INDEX.Scroll_Right),
+             new LIST_STRING_ID_PARAM(14,(int)LANG_INDEX.Sniper),
+             new LIST_STRING_ID_PARAM(15,(int)LANG_INDEX.Switch_Lighting),
+             new LIST_STRING_ID_PARAM(16,(int)LANG_INDEX.Virtual_Cursor_Left),
+             new LIST_STRING_ID_PARAM(17,(int)LANG_INDEX.Virtual_Cursor_Right),
+             new LIST_STRING_ID_PARAM(18,(int)LANG_INDEX.Virtual_Cursor_Up),
+             new LIST_STRING_ID_PARAM(19,(int)LANG_INDEX.Virtual_Cursor_Down),
             };
             profileDefalut = new TM252Profile();
             productImage = new BitmapImage(new Uri("pack://application:,,,/TM252;component/Images/TM252.png"));
@@ -462,11 +462,11 @@ namespace BelteTor
         /// Inherits every table of TM252. Only the product id and, in the obj constructor, the
         /// default profile differ.
         /// </summary>
-        public TM252_2() : base((ushort)0x260D, (ushort)0x1091)
+        public TM252_2() : base(0x260D, 0x1091)
         {
         }
 
-        public TM252_2(object obj) : base((ushort)0x260D, (ushort)0x1091, obj)
+        public TM252_2(object obj) : base(0x260D, 0x1091, obj)
         {
             // C# runs the base obj constructor first, so TM252Profile is set there and then
             // replaced here. The image and name stay as TM252 set them.
