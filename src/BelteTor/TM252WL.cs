@@ -10,7 +10,7 @@ namespace BelteTor {
             profileDefalut = new TM252ProfileWL();
         }
         public override ProfileBase NewProfile(int _id, byte _profileId, string _name, bool _isOnBoard) {
-            return new TM252ProfileWL(_id, _profileId, _name, _isOnBoard); ;
+            return new TM252ProfileWL(_id, _profileId, _name, _isOnBoard);
         }
 
         public string DongleName {
