@@ -44,11 +44,10 @@ namespace BelteTor {
                     }
                     break;
                 case FUNCTION_ID.MACRO:
-                    // The macro type is _param[0]; most branches also read bytes 1 and 2, so the
-                    // array needs at least three bytes.
+                    // The macro type is _param[0]; most branches also read byte 1, so the array
+                    // needs at least two bytes.
                     if (_param[0] == 1) {
-                        byte _ctrl = _param[2], _key = _param[1];
-                        switch ((int)_key) {
+                        switch (_param[1]) {
                             case 27: case 6: case 25: case 22: case 19:
                             case 29: case 28: case 4: case 46: case 45:
                                 item = 8;
@@ -59,10 +58,9 @@ namespace BelteTor {
                         }
                     } else if (_param[0] == 8) {
 
-                        // Type 8 reverses the order: ctrl is byte 1 and the switch tests ctrl. The
-                        // factory DPI Down button (0x08, 0x07) lands here and gets item 8.
-                        byte _ctrl = _param[1], _key = _param[2];
-                        switch (_ctrl) {
+                        // Type 8 tests byte 1 as well. The factory DPI Down button (0x08, 0x07)
+                        // lands here and gets item 8.
+                        switch (_param[1]) {
                             case 22:
                             case 0x52:
                             case 16: case 21:
@@ -77,25 +75,23 @@ namespace BelteTor {
 
                     } else if (_param[0] == 9) {
                         // There is no default case, so an unlisted code leaves item at -1.
-                        switch ((int)_param[1]) {
+                        switch (_param[1]) {
                             case 18: case 7: case 80: case 79: case 61:
                                 item = 8;
                                 break;
                         }
                     } else if (_param[0] == 3) {
-                        byte _ctrl = _param[1], _key = _param[2];
                         if (_param[1] == 41) {
                             item = 8;
                         } else
                             item = 1;
                     } else if (_param[0] == 10) {
-                        byte _ctrl = _param[1], _key = _param[2];
                         if (_param[1] == 22) {
                             item = 8;
                         } else
                             item = 1;
                     } else if (_param[0] == 4) {
-                        switch ((int)_param[1]) {
+                        switch (_param[1]) {
                             case 43: case 61:
                                 item = 8;
                                 break;
