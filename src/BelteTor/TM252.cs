@@ -270,32 +270,32 @@ namespace BelteTor
                 case BUTTON_ID.BUTTON_2:
                 case BUTTON_ID.BUTTON_3:
                     {
-                        param.functionId = 1;
+                        param.functionId = (byte)FUNCTION_ID.MOUSE_LEFT;
                         // Each of the first three buttons stores its own id as parameter 0.
                         param.param[0] = (byte)keyId;
                     }
                 break;
                 case BUTTON_ID.BUTTON_8:
-                    param.functionId = 17;
+                    param.functionId = (byte)FUNCTION_ID.MULTIMEDIA_NEXT;
                     break;
                 case BUTTON_ID.BUTTON_9:
-                    param.functionId = 16;
+                    param.functionId = (byte)FUNCTION_ID.MULTIMEDIA_PREVIOUS;
                     break;
                 case BUTTON_ID.WHEEL_CLICK_TILT_RIGHT:
                     {
-                        // Only layer 0 gets function 4. Every other layer value gets function 5,
-                        // with param[2] set to 16. The two tilts differ only in param[0]: 1 for
+                        // Only layer 0 gets MOUSE_FORWARD. Every other layer value gets
+                        // MOUSE_RIGHT, with param[2] set to 16. The two tilts differ only in param[0]: 1 for
                         // right, 0xff for left.
                         if (layer == 0)
                         {
                             param.param[0] = 1;
-                            param.functionId = 4;
+                            param.functionId = (byte)FUNCTION_ID.MOUSE_FORWARD;
                         }
                         else
                         {
                             param.param[0] = 1;
                             param.param[2] = 16;
-                            param.functionId = 5;
+                            param.functionId = (byte)FUNCTION_ID.MOUSE_RIGHT;
                         }
                     }
                     break;
@@ -304,49 +304,49 @@ namespace BelteTor
                         if (layer == 0)
                         {
                             param.param[0] = 0xff;
-                            param.functionId = 4;
+                            param.functionId = (byte)FUNCTION_ID.MOUSE_FORWARD;
                         }
                         else
                         {
                             param.param[0] = 0xff;
                             param.param[2] = 16;
-                            param.functionId = 5;
+                            param.functionId = (byte)FUNCTION_ID.MOUSE_RIGHT;
                         }
                     }
                     break;
                 case BUTTON_ID.BUTTON_ON_BOTTOM:                                //背按
-                        param.functionId = 10;
+                        param.functionId = (byte)FUNCTION_ID.GAME_MODE;
                         param.param[0] = 77;
                     break;
                 case BUTTON_ID.SCROLL_LEFT:
-                    param.functionId = 1;
+                    param.functionId = (byte)FUNCTION_ID.MOUSE_LEFT;
                     param.param[0] = 5;
                     break;
                 case BUTTON_ID.SCROLL_RIGHT:
-                    param.functionId = 1;
+                    param.functionId = (byte)FUNCTION_ID.MOUSE_LEFT;
                     param.param[0] = 4;
                     break;
                 case BUTTON_ID.BUTTON_DPI_INC:
-                    param.functionId = 6;
+                    param.functionId = (byte)FUNCTION_ID.MACRO;
                     param.param[0] = 8;
                     param.param[1] = 7;
                     break;
                 case BUTTON_ID.BUTTON_DPI_SWITCH:
-                    param.functionId = 8;
+                    param.functionId = (byte)FUNCTION_ID.DPI_LOOP;
                     param.param[0] = 1;
                     param.param[1] = 148;
                     break;
                 case BUTTON_ID.BUTTON_QUARTERDPI:
                     {
-                        // Function 41 applies only on layer 0. On any other layer this key gets
-                        // function 0.
+                        // FN_SWITCH applies only on layer 0. On any other layer this key gets
+                        // DISABLE.
                         if (layer == 0)
                         {
-                            param.functionId = 41;
+                            param.functionId = (byte)FUNCTION_ID.FN_SWITCH;
                         }
                         else
                         {
-                            param.functionId = 0;
+                            param.functionId = (byte)FUNCTION_ID.DISABLE;
                         }
                     }
                     break;
