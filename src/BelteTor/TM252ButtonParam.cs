@@ -34,10 +34,10 @@ namespace BelteTor {
                     item = 2;
                     break;
                 case FUNCTION_ID.MOUSE_FORWARD:
-                    // Item 0 only for the normal-layer factory setup: key 10 with 1, key 11 with
-                    // 255 (0xFF).
-                    if ((KeyId == 10 && param[0] == 1 && fnLayer == false) ||
-                        (KeyId == 11 && param[0] == 255 && fnLayer == false)) { //L/R button
+                    // Item 0 only for the normal-layer factory setup: the right tilt with 1, the
+                    // left tilt with 255 (0xFF).
+                    if ((KeyId == (int)BUTTON_ID.WHEEL_CLICK_TILT_RIGHT && param[0] == 1 && fnLayer == false) ||
+                        (KeyId == (int)BUTTON_ID.WHEEL_CLICK_TILT_LEFT && param[0] == 255 && fnLayer == false)) { //L/R button
                         item = 0;
                     } else {
                         item = 2;
@@ -142,13 +142,13 @@ namespace BelteTor {
                     item = 4;
                     break;
                 case FUNCTION_ID.MULTIMEDIA_PREVIOUS:
-                    if (KeyId == 9) {
+                    if (KeyId == (int)BUTTON_ID.BUTTON_9) {
                         item = 0;
                     } else
                         item = 3;
                     break;
                 case FUNCTION_ID.MULTIMEDIA_NEXT:
-                    if (KeyId == 8) {
+                    if (KeyId == (int)BUTTON_ID.BUTTON_8) {
                         item = 0;
                     } else
                         item = 3;
@@ -160,7 +160,7 @@ namespace BelteTor {
                     break;
                 case FUNCTION_ID.MULTIMEDIA_WINDOWS_MEDIA:
                 case FUNCTION_ID.MULTIMEDIA_WEB_HOME:
-                    if (KeyId == 14 && param[0] == 1 && param[1] == 244) {
+                    if (KeyId == (int)BUTTON_ID.BUTTON_ON_BOTTOM && param[0] == 1 && param[1] == 244) {
                         item = 0;
                     } else
                         item = 3;
