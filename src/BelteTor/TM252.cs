@@ -1,12 +1,9 @@
 using System;
 using System.Windows;
-using System.Windows.Controls;
 
-using System.Resources;
 using System.Windows.Media.Imaging;
 
 using System.Runtime.Serialization;
-using System.Runtime.Serialization.Formatters.Binary;
 using CaldeLor;
 
 namespace BelteTor
