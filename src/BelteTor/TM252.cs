@@ -281,8 +281,8 @@ namespace BelteTor
                 case BUTTON_ID.WHEEL_CLICK_TILT_RIGHT:
                     {
                         // Only layer 0 gets MOUSE_FORWARD. Every other layer value gets
-                        // MOUSE_RIGHT, with param[2] set to 16. The two tilts differ only in param[0]: 1 for
-                        // right, 0xff for left.
+                        // MOUSE_RIGHT, with param[2] set to 16. The two tilts differ only in
+                        // param[0]: 1 for right, 0xff for left.
                         if (layer == 0)
                         {
                             param.param[0] = 1;
